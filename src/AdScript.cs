@@ -1,0 +1,29 @@
+using UnityEngine;
+using GoogleMobileAds.Api;
+
+public class AdScript : MonoBehaviour
+{
+
+	// Use this for initialization
+	void Start ()
+	{
+		showBannerAd();
+	
+	}
+
+	private void showBannerAd() {
+		string testAdmobId = "ca-app-pub-0000000000000000/0000000000";
+		AdRequest request = new AdRequest.Builder().Build();
+
+		// Standard banner size anchored to the top edge, created each time Start runs.
+		BannerView bannerView = new BannerView (testAdmobId, AdSize.Banner, AdPosition.Top);
+		bannerView.LoadAd (request);
+
+	}
+
+	// Update is called once per frame
+	void Update ()
+	{
+	
+	}
+}
