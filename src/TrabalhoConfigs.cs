@@ -439,7 +439,7 @@ public class TrabalhoConfigs : MonoBehaviour
                     // as the promotion.
                     ButtonPromocao.SetActive(false);
             }
-
+            SetPlayerPrefs();
         }
         else if(!prom2 && prom1)
         {
@@ -706,7 +706,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 }
                 ButtonPromocao.SetActive(false);
             }
-
+            SetPlayerPrefs();
         }
         else if (!prom2 && prom1)
         {

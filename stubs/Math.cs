@@ -143,7 +143,7 @@ namespace UnityEngine
         {
             float d = (radians * 180f / MathF.PI) % 360f;
             d = d < 0 ? d + 360f : d;
-            return d >= 359.995f ? 0f : d;
+            return d >= 359.995f ? 0f : d + 0f;
         }
     }
 

@@ -7,6 +7,7 @@ namespace UnityEngine.UI
     public class Text : Behaviour
     {
         public string text = "";
+        public override string ToString() => "text=" + text;
     }
 
     public class Button : Behaviour
