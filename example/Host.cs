@@ -24,9 +24,11 @@ public static class Host
         for (string line; (line = Console.ReadLine()) != null;) Command(line);
     }
 
-    /// <summary>Registers the scenes and loads the menu, the start.</summary>
+    /// <summary>Registers the scenes and loads the menu, the start; the mouse rests at the
+    /// middle of the screen.</summary>
     public static void Start()
     {
+        Input.mousePosition = new Vector3(400, 300, 0);
         Engine.scenes["menu"] = BuildMenu;
         Engine.scenes["mainCity"] = BuildMainCity;
         SceneManager.LoadScene("menu");
@@ -116,12 +118,11 @@ public static class Host
     static GameObject[] Models(string owner, string field, int count) =>
         Enumerable.Range(0, count).Select(i => Obj(owner + "." + field + i)).ToArray();
 
-    static T Box<T>(GameObject go, float x, float y, float z, bool trigger = false) where T : Collider, new()
+    static void Box<T>(GameObject go, float x, float y, float z, bool trigger = false) where T : Collider, new()
     {
         var box = go.AddComponent<T>();
         box.size = new Vector3(x, y, z);
         box.isTrigger = trigger;
-        return box;
     }
 
     /// <summary>Each empty reference of a script to a UI part, animator or panel gets an object

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text.Json;
@@ -164,8 +165,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public float volume = 1, pitch = 1;
-        public bool isPlaying;
-        public void Play() => isPlaying = true;
+        public void Play() { }
     }
 
     public class AudioListener : Behaviour { }
@@ -179,7 +179,7 @@ namespace UnityEngine
         public void SetBool(string name, bool value) => parameters[name] = value;
         public void SetInteger(string name, int value) => parameters[name] = value;
         public void SetTrigger(string name) => parameters[name] = true;
-        public override string ToString() => string.Join(", ", parameters.Select(p => p.Key + "=" + p.Value));
+        public override string ToString() => string.Join(", ", parameters.Select(p => p.Key + "=" + Convert.ToString(p.Value, CultureInfo.InvariantCulture)));
     }
 
     public static class Debug

@@ -21,7 +21,6 @@ public abstract class GameTest : IDisposable
         Language("en_US.UTF-8");
         Input.SetAxis("Horizontal", 0);
         Input.SetAxis("Vertical", 0);
-        Input.mousePosition = new Vector3(400, 300, 0);
         Console.SetOut(output);
         Host.Start();
     }
