@@ -18,7 +18,7 @@ public class CarSelector : MonoBehaviour
     public Text equipText;
     public string[] names;
     /// <summary>
-    /// Browsed index; starts at 0 each run, while the key "abracadabraCar" stores it across runs.
+    /// Browsed index; Start takes it from the key "abracadabraCar", which stores it across runs.
     /// </summary>
     int a;
     int bStart = 0;
@@ -32,6 +32,7 @@ public class CarSelector : MonoBehaviour
         // "bStartCar" holds the equipped car index, shown first; defaults to 0.
         bStart = PlayerPrefs.GetInt("bStartCar", bStart);
         MostraModeloMesh(bStart);
+        a = PlayerPrefs.GetInt("abracadabraCar", a);
         namesUI.text = names[PlayerPrefs.GetInt("abracadabraCar", a)];
         // Replaces the inspector array with saved ownership; it needs one entry per mesh and
         // price.

@@ -54,6 +54,7 @@ public class CharacterSelector : MonoBehaviour
             equipText.text = "Equip";
         }
         gambs.SetActive(true);
+        a = PlayerPrefs.GetInt("abracadabra", a);
         namesUI.text = names[PlayerPrefs.GetInt("abracadabra", a)];
         // Loaded ownership replaces the inspector array; it must cover every skin index.
         comprouA = ES2.LoadArray<bool>("esComprouA");

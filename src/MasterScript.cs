@@ -321,7 +321,6 @@ public class MasterScript : MonoBehaviour
        // Every key is loaded unconditionally, so this relies on a save already existing for each
        // key; there is no fallback value here for a fresh install.
        energia = ES2.Load<int>("esenergia");
-        bCar = ES2.Load<bool>("esBCar");
        dinheiro = ES2.Load<int>("esdinheiro");
        cargo = ES2.Load<string>("escargo");
        carisma = ES2.Load<int>("escarisma");
@@ -329,8 +328,10 @@ public class MasterScript : MonoBehaviour
        forca = ES2.Load<int>("esforca");
        dia = ES2.Load<int>("esdia");
 
-       // Order of loading does not matter, but every key read here must also be written in EsSave
-       // or it will never change after the first save.
+       // The keys above are written by every save; the ones below only by EsSave and the car
+       // shop, so they come last and a missing one leaves the loaded stats in place. Every key
+       // read here must also be written in EsSave or it will never change after the first save.
+        bCar = ES2.Load<bool>("esBCar");
        bigHouse = ES2.Load<bool>("esbighouse");
        bhouseStudy = ES2.Load<bool>("eshousestudy");
         bhouseGym = ES2.Load<bool>("eshousegym");

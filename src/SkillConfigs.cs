@@ -91,7 +91,7 @@ public class SkillConfigs : MonoBehaviour
                 img.color = new Color32(49, 169, 222, 100); // Muda a cor para o titulo parte da historia que diminui e volta no background
 
             }
-            else if (Master.energia <= 0)
+            else if (Master.energia < 10)
             {   
                 Master.panelWarning.SetActive(true);
 
@@ -154,7 +154,7 @@ public class SkillConfigs : MonoBehaviour
 
                 img.color = new Color32(49, 169, 222, 100);
             }
-            else if (Master.energia <= 0)
+            else if (Master.energia < 10)
             {
                 Master.panelWarning.SetActive(true);
 
@@ -224,7 +224,7 @@ public class SkillConfigs : MonoBehaviour
                 img.color = new Color32(255, 97, 79, 100); // Muda a cor para o titulo parte da historia que diminui e volta no background
 
             }
-            else if (Master.energia <= 0)
+            else if (Master.energia < 10)
             {
                 Master.panelWarning.SetActive(true);
 
@@ -285,7 +285,7 @@ public class SkillConfigs : MonoBehaviour
 
                 img.color = new Color32(255, 97, 79, 100);
             }
-            else if (Master.energia <= 0)
+            else if (Master.energia < 10)
             {
                 Master.panelWarning.SetActive(true);
 
@@ -352,7 +352,7 @@ public class SkillConfigs : MonoBehaviour
                 img.color = new Color32(112, 184, 43, 100); // Muda a cor para o titulo parte da historia que diminui e volta no background
 
             }
-            else if (Master.energia <= 0)
+            else if (Master.energia < 10)
             {
                 Master.panelWarning.SetActive(true);
 
@@ -411,7 +411,7 @@ public class SkillConfigs : MonoBehaviour
 
                 img.color = new Color32(112, 184, 43, 100);
             }
-            else if (Master.energia <= 0)
+            else if (Master.energia < 10)
             {
                 Master.panelWarning.SetActive(true);
 

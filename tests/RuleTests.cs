@@ -116,14 +116,24 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void Training_WithLittleEnergyButSomeLeftIsReportedAsNoMoney()
+    public void Training_WithLessThanTheTenEnergyItNeedsAsksForSleep()
     {
         City();
         Master.energia = 5;
         Run("click College skillInteligencia false");
-        Assert.Equal("You don't have money!", Warning);
+        Assert.Equal("You need to sleep!", Warning);
         Assert.Equal(0, Master.inteligencia);
         Assert.Equal(100, Master.dinheiro);
+    }
+
+    [Fact]
+    public void Restart_RestoresShiftsSavedWithoutTheCarKey()
+    {
+        City();
+        Run("click Burger clickTrabalharBurguer", "click Burger clickTrabalharBurguer", "click Burger clickTrabalharBurguer");
+        Restart();
+        Assert.Equal(130, Master.dinheiro);
+        Assert.Equal("Cashier", Text("Master.txt_cargo"));
     }
 
     [Fact]
@@ -221,5 +231,22 @@ public class RuleTests : GameTest
         Run("click CarShop buySkin");
         Assert.False(Interactable("CarShop.btnComprar"));
         Assert.Equal(500, Master.dinheiro);
+    }
+
+    [Fact]
+    public void Shops_AfterARestartChargeAndBrowseFromTheItemLeftShown()
+    {
+        City();
+        Master.dinheiro = 650;
+        Run("click SkinShop onClickMais", "click SkinShop buySkin", "click SkinShop onClickMais",
+            "click CarShop buySkin", "click CarShop onClickMais", "click CarShop onClickMais");
+        Master.dinheiro = 300;
+        Master.EsSave();
+        Restart();
+        Run("click SkinShop buySkin");
+        Assert.Equal(0, Master.dinheiro);
+        Assert.True(Of<CharacterSelector>("SkinShop").comprouA[2]);
+        Run("click CarShop onClickMenos");
+        Assert.Equal("Pickup", Text("CarShop.namesUI"));
     }
 }
