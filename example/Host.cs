@@ -2,6 +2,7 @@
 // with the values an inspector would hold, runs the frames and turns typed lines (one command a
 // line, from standard input) into clicks, keys, axes, mouse moves and placements.
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -17,6 +18,16 @@ public static class Host
 {
     const int Ground = 8;
     const BindingFlags Fields = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+
+    /// <summary>The scene's OnClick wiring of the buttons that the scripts enable and disable:
+    /// "Object method [argument]" to the button.</summary>
+    static readonly Dictionary<string, string> Wiring = new[] { "SkinShop", "CarShop" }
+        .SelectMany(shop => new[] { ("onClickMenos", "btnLeft"), ("onClickMais", "btnRight"), ("buySkin", "btnComprar"), ("equipSkin", "btnEquip") }
+            .Select(w => (shop + " " + w.Item1, shop + "." + w.Item2)))
+        .Concat(new[] { ("buyBigHouse", "buyHouse"), ("Furnishing homestudy", "houseStudy"), ("Furnishing homestrenght", "houseGym"),
+            ("Furnishing homecharisma", "houseCharisma"), ("Furnishing homecomputer", "houseComputer"), ("Furnishing homelivingroom", "houseLivinRoom") }
+            .Select(w => ("Master " + w.Item1, "Master." + w.Item2)))
+        .ToDictionary(w => w.Item1, w => w.Item2);
 
     public static void Main()
     {
@@ -72,9 +83,14 @@ public static class Host
     static GameObject Get(string name) => Engine.Find(name) ?? throw new ArgumentException("No object " + name);
 
     /// <summary>A button that calls the public method of a script on the object, or of the
-    /// object itself (SetActive).</summary>
+    /// object itself (SetActive); a wired button that is not interactable does nothing.</summary>
     static void Click(GameObject go, string method, string arg)
     {
+        if (Wiring.TryGetValue((go.name + " " + method + " " + arg).TrimEnd(), out string button) && !Get(button).GetComponent<Button>().interactable)
+        {
+            Console.WriteLine(button + " is not interactable");
+            return;
+        }
         foreach (object target in go.GetComponents<MonoBehaviour>().Append<object>(go))
         {
             var m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public);
@@ -217,7 +233,7 @@ public static class Host
         traffic.transform.rotation = Quaternion.Euler(0, -90, 0);
         traffic.AddComponent<CarBehavior>().master = master;
         traffic.AddComponent<splineMove>();
-        Box<Collider>(traffic, 3, 1.5f, 3);
+        Box<Collider>(traffic, 3, 1.5f, 3, true);
 
         var enemy = Obj("Enemy", 20, 1, 20);
         Set(enemy.AddComponent<EnemyMove>(), "player", player.transform);
@@ -271,6 +287,23 @@ public static class Host
         master.hiTxt.text = "Hello!";
         master.mainText.text = "To start making money you can work at the Burger Shop! \n\n To get promotions you can improve your character at the college, music school or gym.\n\n And to sleep, go to your house!";
         master.endText.text = "OK";
+        FirstLook(skins, master.dinheiro);
+        FirstLook(cars, master.dinheiro);
+    }
+
+    /// <summary>A shop's own labels and buttons for its first item, which stand until its Start
+    /// gets past a save that holds no purchase.</summary>
+    static void FirstLook(MonoBehaviour shop, int money)
+    {
+        T Part<T>(string field) => (T)shop.GetType().GetField(field).GetValue(shop);
+        bool owned = Part<bool[]>("comprouA")[0];
+        int price = Part<int[]>("precos")[0];
+        Part<Text>("precosUI").text = "$" + price;
+        Part<Text>("buyText").text = "Buy";
+        Part<Text>("equipText").text = "Equip";
+        Part<Button>("btnLeft").interactable = false;
+        Part<Button>("btnComprar").interactable = !owned && money >= price;
+        Part<Button>("btnEquip").interactable = owned;
     }
 
     static TrabalhoConfigs Job(MasterScript master, string name, string[] cargo, int[] rem, int[] minInt, int[] minStr, int[] minCha)

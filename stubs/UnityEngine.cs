@@ -165,10 +165,14 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public float volume = 1, pitch = 1;
-        public void Play() { }
+        /// <summary>Nothing is heard; prints which object played, and how.</summary>
+        public void Play() => Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "Sound: {0} played, volume {1:0.##}, pitch {2:0.##}", gameObject.name, volume, pitch));
     }
 
-    public class AudioListener : Behaviour { }
+    public class AudioListener : Behaviour
+    {
+        public override string ToString() => "enabled=" + enabled;
+    }
 
     /// <summary>Keeps the parameters that the scripts set.</summary>
     public class Animator : Behaviour

@@ -73,7 +73,7 @@ public class JobTests : GameTest
         Run("click Master checkSwitch");
         Assert.False(Active("Master.SwitchBtn"));
         Master.dinheiro = 600;
-        Run("click CarShop buySkin", "click Master checkSwitch");
+        Run("click CarShop onClickMais", "click CarShop onClickMenos", "click CarShop buySkin", "click Master checkSwitch");
         Assert.True(Active("Master.SwitchBtn"));
 
         Run("move Player 3 1 4", "key h");
@@ -234,14 +234,19 @@ public class JobTests : GameTest
     public void Job10_SkinShopBuysEquipsAndRestores()
     {
         City();
+        Assert.Equal("$0", Text("SkinShop.precosUI"));
+        Assert.False(Interactable("SkinShop.btnLeft"));
         Run("click SkinShop onClickMais");
         Assert.Equal("Sport", Text("SkinShop.namesUI"));
         Assert.Equal("$150", Text("SkinShop.precosUI"));
         Assert.True(Active("SkinShop.characterMesh1"));
         Assert.False(Interactable("SkinShop.btnComprar"));
         Assert.False(Interactable("SkinShop.btnEquip"));
-        Master.dinheiro = 200;
         Run("click SkinShop buySkin");
+        Assert.Contains("SkinShop.btnComprar is not interactable", output.ToString());
+        Assert.False(Of<CharacterSelector>("SkinShop").comprouA[1]);
+        Master.dinheiro = 200;
+        Run("click SkinShop onClickMais", "click SkinShop onClickMenos", "click SkinShop buySkin");
         Assert.Equal(50, Master.dinheiro);
         Assert.True(Interactable("SkinShop.btnEquip"));
         Assert.False(Interactable("SkinShop.btnComprar"));
@@ -260,13 +265,20 @@ public class JobTests : GameTest
     public void Job11_CarShopBuysACarAndEquipsIt()
     {
         City();
+        Assert.Equal("$500", Text("CarShop.precosUI"));
+        Assert.Equal("Buy", Text("CarShop.buyText"));
+        Assert.Equal("Equip", Text("CarShop.equipText"));
+        Assert.False(Interactable("CarShop.btnComprar"));
         Run("click CarShop onClickMais");
         Assert.Equal("Pickup", Text("CarShop.namesUI"));
         Assert.Equal("$1200", Text("CarShop.precosUI"));
         Assert.True(Active("CarShop.characterMesh1"));
         Assert.False(Interactable("CarShop.btnComprar"));
+        Run("click CarShop buySkin");
+        Assert.Equal(100, Master.dinheiro);
+        Assert.False(Master.bCar);
         Master.dinheiro = 1300;
-        Run("click CarShop buySkin", "click CarShop equipSkin");
+        Run("click CarShop onClickMais", "click CarShop onClickMenos", "click CarShop buySkin", "click CarShop equipSkin");
         Assert.Equal(100, Master.dinheiro);
         Assert.True(Master.bCar);
         Assert.True(Interactable("CarShop.btnEquip"));
@@ -341,6 +353,8 @@ public class JobTests : GameTest
         Run(Inv($"move Player {x - 2} 1 -10"), "wait 1");
         Assert.Equal(x, traffic.position.x, 3);
         Assert.Equal(0f, Of<splineMove>("Traffic").speed);
+        Run("key h", Inv($"move Car {x} 1 -10"));
+        Assert.Contains("Bateu e esta no carro", output.ToString());
 
         var enemy = Obj("Enemy").transform;
         var player = Obj("Player").transform;

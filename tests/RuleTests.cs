@@ -140,8 +140,10 @@ public class RuleTests : GameTest
     public void Furniture_CostsFiveHundredOrAThousand()
     {
         City();
-        Master.dinheiro = 1400;
         Run("click Master Furnishing homecharisma");
+        Assert.Contains("Master.houseCharisma is not interactable", output.ToString());
+        Master.dinheiro = 3900;
+        Run("click Master buyBigHouse", "click Master Furnishing homecharisma");
         Assert.Equal(900, Master.dinheiro);
         Assert.True(Active("Master.objCha"));
         Assert.True(Interactable("Master.pCha"));
@@ -218,6 +220,9 @@ public class RuleTests : GameTest
         Run("click SkinShop onClickMais", "click SkinShop onClickMais");
         Assert.False(Interactable("SkinShop.btnRight"));
         Assert.True(Interactable("SkinShop.btnLeft"));
+        Run("click SkinShop onClickMais");
+        Assert.Contains("SkinShop.btnRight is not interactable", output.ToString());
+        Assert.Equal(2, PlayerPrefs.GetInt("abracadabra"));
         Run("click SkinShop onClickMenos", "click SkinShop onClickMenos");
         Assert.False(Interactable("SkinShop.btnLeft"));
         Assert.True(Interactable("SkinShop.btnRight"));
@@ -239,7 +244,7 @@ public class RuleTests : GameTest
         City();
         Master.dinheiro = 650;
         Run("click SkinShop onClickMais", "click SkinShop buySkin", "click SkinShop onClickMais",
-            "click CarShop buySkin", "click CarShop onClickMais", "click CarShop onClickMais");
+            "click CarShop onClickMais", "click CarShop onClickMenos", "click CarShop buySkin", "click CarShop onClickMais", "click CarShop onClickMais");
         Master.dinheiro = 300;
         Master.EsSave();
         Restart();
