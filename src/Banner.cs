@@ -11,9 +11,14 @@ public class Banner : MonoBehaviour
     public void Start()
     {
         RequestBanner();
-        RequestBanner();
         bannerView.Show();
         
+    }
+
+    // The native banner outlives the scene, so it is released with this component.
+    void OnDestroy()
+    {
+        bannerView.Destroy();
     }
 
     private void RequestBanner()

@@ -153,8 +153,9 @@ public class CharacterSelector : MonoBehaviour
         // both equal.
         comprouA[PlayerPrefs.GetInt("abracadabra", a)] = true;
         masterScript.dinheiro = masterScript.dinheiro - precos[a];
-        // Only ownership is written here; the money change is not saved in this method.
         ES2.Save<bool>(comprouA, "esComprouA");
+        // Saves MasterScript's own state too, so the money spent is kept with the ownership.
+        masterScript.EsSave();
 
         Debug.Log(PlayerPrefs.GetInt("skinbool" + comprouA[a])!= 0);
         regulaBtn();

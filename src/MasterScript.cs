@@ -250,7 +250,7 @@ public class MasterScript : MonoBehaviour
         stats_int.text = "INT: " + inteligencia.ToString();
 
 
-        if(Input.GetKeyDown("h")){
+        if(Input.GetKeyDown("h") && bCar){
             Switch();
         }
     }
@@ -267,8 +267,7 @@ public class MasterScript : MonoBehaviour
         // prefix is only visible for one frame.
         txt_energia.text = "Energia: " + energia.ToString();
         dia += 1;
-        // Always writes the English "Day" label here, even when Start used "Dia" for Portuguese.
-        txt_dia.text = "Day " + dia.ToString();
+        txt_dia.text = (Application.systemLanguage == SystemLanguage.Portuguese ? "Dia " : "Day ") + dia.ToString();
         panelProcess.SetActive(true);
         anim.SetBool("clicou", true);
         colorPanel.color = new Color32(49,169,222,100);

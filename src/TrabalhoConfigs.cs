@@ -842,8 +842,8 @@ public class TrabalhoConfigs : MonoBehaviour
     }
 
     /// <summary>
-    /// Hiring and rank-one work are gated on minInt1 in the branch condition. The charisma message
-    /// below is reached only when intelligence is enough and energy is below 10.
+    /// Hiring and rank-one work are gated on minInt1, minCha1 and 10 energy in the branch
+    /// condition; the messages below ask for intelligence first, then charisma, then sleep.
     /// </summary>
     public void clickTrabalharBanco()
     {
@@ -913,7 +913,7 @@ public class TrabalhoConfigs : MonoBehaviour
             SetPlayerPrefs();
             SetPlayerPrefs();
         }
-        else if (Master.energia >= 10 && Master.inteligencia >= minInt1)
+        else if (Master.energia >= 10 && Master.inteligencia >= minInt1 && Master.carisma >= minCha1)
         {
             // Hiring here follows the same PlayerPrefs-marker rule as the office job.
             if (!PlayerPrefs.HasKey(keyfirstApply))
@@ -1121,7 +1121,7 @@ public class TrabalhoConfigs : MonoBehaviour
             if (Master.forca < 70)
             {
                 Master.panelWarning.SetActive(true);
-                Master.textoAviso.text = "You need more " + (100 - Master.forca).ToString() + " strenght for this promotion!";
+                Master.textoAviso.text = "You need more " + (70 - Master.forca).ToString() + " strenght for this promotion!";
             }
             Master.cargo = cargo3;
             Master.dinheiro = Master.dinheiro + rem3;
@@ -1387,8 +1387,8 @@ public class TrabalhoConfigs : MonoBehaviour
     }
 
     /// <summary>
-    /// Follows the bank job's rules. Hiring and rank-one work need minInt1 and 10 energy. The first
-    /// qualifying click only hires, through the PlayerPrefs marker.
+    /// Follows the bank job's rules. Hiring and rank-one work need minInt1, minCha1 and 10 energy.
+    /// The first qualifying click only hires, through the PlayerPrefs marker.
     /// </summary>
     public void clickTrabalharMayor()
     {
@@ -1446,7 +1446,7 @@ public class TrabalhoConfigs : MonoBehaviour
             SetPlayerPrefs();
             SetPlayerPrefs();
         }
-        else if (Master.energia >= 10 && Master.inteligencia >= minInt1)
+        else if (Master.energia >= 10 && Master.inteligencia >= minInt1 && Master.carisma >= minCha1)
         {
             // The hiring click changes only the title and the flags. Pay starts with the next
             // click.

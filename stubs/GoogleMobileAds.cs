@@ -1,5 +1,5 @@
 // Stand-in for the Google Mobile Ads plug-in (GoogleMobileAds.Api); ads are not rebuilt: no
-// network, a banner only prints which unit it loaded or showed, and where.
+// network, a banner only prints which unit it loaded, showed or destroyed, and where.
 using System;
 
 namespace GoogleMobileAds.Api
@@ -37,6 +37,12 @@ namespace GoogleMobileAds.Api
         {
             shown = true;
             Console.WriteLine("Ad: banner " + unit + " shown at " + position);
+        }
+
+        public void Destroy()
+        {
+            shown = false;
+            Console.WriteLine("Ad: banner " + unit + " destroyed at " + position);
         }
 
         public override string ToString() => "banner " + unit + " at " + position + (shown ? ", shown" : "");

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Text.RegularExpressions;
 using SWS;
 using UnityEngine;
 using UnityEngine.AI;
@@ -70,8 +71,9 @@ public class JobTests : GameTest
     public void Job04_SwitchBringsTheCarAndSwapsCamerasPanelsAndMap()
     {
         City();
-        Run("click Master checkSwitch");
+        Run("click Master checkSwitch", "key h");
         Assert.False(Active("Master.SwitchBtn"));
+        Assert.False(Master.isPlayer);
         Master.dinheiro = 600;
         Run("click CarShop onClickMais", "click CarShop onClickMenos", "click CarShop buySkin", "click Master checkSwitch");
         Assert.True(Active("Master.SwitchBtn"));
@@ -179,6 +181,8 @@ public class JobTests : GameTest
         Assert.Equal("Director", Master.cargo);
         Assert.True(Of<TrabalhoConfigs>("Office").prom3);
         Assert.False(Active("Office.ButtonPromocao"));
+        Restart();
+        Assert.True(Of<TrabalhoConfigs>("Office").prom3);
 
         Run("click Office clickTrabalharEscritorio");
         Assert.Equal(160, Master.dinheiro);
@@ -254,6 +258,7 @@ public class JobTests : GameTest
 
         Restart();
         Assert.Equal("Sport", Of<Renderer>("Player").material.name);
+        Assert.Equal(50, Master.dinheiro);
         Assert.True(Active("SkinShop.characterMesh1"));
         Assert.False(Active("SkinShop.characterMesh0"));
         Assert.True(Of<CharacterSelector>("SkinShop").comprouA[1]);
@@ -315,6 +320,7 @@ public class JobTests : GameTest
     public void Job13_TheJoystickDrivesTheCar()
     {
         City();
+        Master.bCar = true;
         Run("key h", "axis Vertical 1", "wait 1");
         var car = Obj("Car").transform;
         Assert.InRange(car.position.z, 20f, 20.5f);
@@ -337,6 +343,7 @@ public class JobTests : GameTest
         Assert.Equal(x, walker.position.x, 3);
         Assert.Equal(0f, Param("Pedestrian", "Speed_f"));
 
+        Master.bCar = true;
         Run("key h", Inv($"move Car {x} 1 10"));
         Assert.Null(Obj("Pedestrian"));
         Assert.Contains("Bateu e esta no carro", output.ToString());
@@ -353,6 +360,7 @@ public class JobTests : GameTest
         Run(Inv($"move Player {x - 2} 1 -10"), "wait 1");
         Assert.Equal(x, traffic.position.x, 3);
         Assert.Equal(0f, Of<splineMove>("Traffic").speed);
+        Master.bCar = true;
         Run("key h", Inv($"move Car {x} 1 -10"));
         Assert.Contains("Bateu e esta no carro", output.ToString());
 
@@ -374,6 +382,7 @@ public class JobTests : GameTest
         Assert.Equal(new Vector3(10, 50, 0), map.position);
         Assert.Equal(90f, map.eulerAngles.x, 0);
 
+        Master.bCar = true;
         Run("key h", "axis Horizontal 1", "axis Vertical 1", "wait 1");
         var car = Obj("Car").transform;
         var camera = Obj("CarCamera").transform;
@@ -424,6 +433,7 @@ public class JobTests : GameTest
         Assert.Contains("Ad: banner ca-app-pub-0000000000000000/0000000000 loaded at Top", output.ToString());
         City();
         Assert.Contains("Ad: banner ca-app-pub-XXXXXXXXXXXXXXXX/XXXXXXXXXX shown at Bottom", output.ToString());
+        Assert.Single(Regex.Matches(output.ToString(), "loaded at Bottom"));
         Run(Enumerable.Repeat("click Master adTelaInteira", 4).ToArray());
         Assert.Equal(4, Master.limAds);
         Run("click Master adTelaInteira");

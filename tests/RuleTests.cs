@@ -16,6 +16,10 @@ public class RuleTests : GameTest
         PlayerPrefs.SetInt("firstApplyBank", 1);
         Master.inteligencia = 15;
         Run("click Bank clickTrabalharBanco");
+        Assert.Equal("you need more 5 charisma for this job!", Warning);
+        Assert.Equal(110, Master.dinheiro);
+        Master.carisma = 5;
+        Run("click Bank clickTrabalharBanco");
         Assert.Equal(135, Master.dinheiro);
         Assert.False(Of<TrabalhoConfigs>("Bank").prom1);
 
@@ -41,6 +45,10 @@ public class RuleTests : GameTest
         Assert.Equal("You need more 10 strenght for this job", Warning);
         Run("click Mayor clickTrabalharMayor");
         Assert.Equal("you need more 80 intelligence to become the mayor!", Warning);
+        Master.inteligencia = 80;
+        Run("click Mayor clickTrabalharMayor");
+        Assert.Equal("you need more 50 charisma to become the mayor!", Warning);
+        Assert.False(Of<TrabalhoConfigs>("Mayor").prom1);
 
         Master.inteligencia = 15;
         Master.energia = 5;
