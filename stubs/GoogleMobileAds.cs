@@ -39,11 +39,7 @@ namespace GoogleMobileAds.Api
             Console.WriteLine("Ad: banner " + unit + " shown at " + position);
         }
 
-        public void Destroy()
-        {
-            shown = false;
-            Console.WriteLine("Ad: banner " + unit + " destroyed at " + position);
-        }
+        public void Destroy() => Console.WriteLine("Ad: banner " + unit + " destroyed at " + position);
 
         public override string ToString() => "banner " + unit + " at " + position + (shown ? ", shown" : "");
     }
