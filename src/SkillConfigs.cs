@@ -122,7 +122,7 @@ public class SkillConfigs : MonoBehaviour
 
             // Saves even when nothing changed, so the save always mirrors the current Master
             // values.
-            SetPlayerPrefs();
+            EsSave();
 
         }
         // A separate if rather than else, but isBasic cannot change in between, so only one branch
@@ -183,7 +183,7 @@ public class SkillConfigs : MonoBehaviour
                 }
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
 
 
@@ -254,7 +254,7 @@ public class SkillConfigs : MonoBehaviour
                 }
             }
 
-            SetPlayerPrefs();
+            EsSave();
 
         }
         if (!isBasic)
@@ -315,7 +315,7 @@ public class SkillConfigs : MonoBehaviour
                 }
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
     }
     /// <summary>
@@ -382,7 +382,7 @@ public class SkillConfigs : MonoBehaviour
                 }
             }
 
-            SetPlayerPrefs();
+            EsSave();
 
         }
         if (!isBasic)
@@ -441,7 +441,7 @@ public class SkillConfigs : MonoBehaviour
                 
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
@@ -458,41 +458,41 @@ public class SkillConfigs : MonoBehaviour
             Master.energia += 10;
             Master.dinheiro -= 3;
 
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (itemID == 2 && Master.dinheiro >= 8 && Master.energia < 100)
         {
             Master.energia += 30;
             Master.dinheiro -= 8;
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (itemID == 3 && Master.dinheiro >= 12 && Master.energia < 100)
         {
             Master.energia += 50;
             Master.dinheiro -= 12;
 
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (itemID == 4 && Master.dinheiro >= 20 && Master.energia < 100)
         {
             Master.energia += 65;
             Master.dinheiro -= 20;
 
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (itemID == 5 && Master.dinheiro >= 30 && Master.energia < 100)
         {
             Master.energia += 70;
             Master.dinheiro -= 30;
 
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (itemID == 6 && Master.dinheiro >= 50 && Master.energia < 100)
         {
             Master.energia += 85;
             Master.dinheiro -= 50;
 
-            SetPlayerPrefs();
+            EsSave();
         }
         else
         {   
@@ -526,18 +526,18 @@ public class SkillConfigs : MonoBehaviour
                 }
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
 
         // Runs after every branch, so a successful purchase saves twice.
-        SetPlayerPrefs();
+        EsSave();
         
     }
 
     /// <summary>
     /// Saves under the same keys that EsLoad reads back, so the keys must match in both methods.
     /// </summary>
-    private void SetPlayerPrefs() //SetPlayerPrens geral que seta os prefs do jogo que sai da home (assim e carregado illimitadas vezes) e os prefs que so podem ser alterados dentro do gameplay em si
+    private void EsSave() //EsSave geral que seta os prefs do jogo que sai da home (assim e carregado illimitadas vezes) e os prefs que so podem ser alterados dentro do gameplay em si
     {
         ES2.Save(Master.energia, "esenergia");
         ES2.Save(Master.dinheiro, "esdinheiro");
@@ -549,8 +549,8 @@ public class SkillConfigs : MonoBehaviour
     }
 
     /// <summary>
-    /// Loads esnome, which SetPlayerPrefs never writes, so that key has to be saved elsewhere
-    /// before this is called.
+    /// Loads esnome, which EsSave never writes, so that key has to be saved elsewhere before this
+    /// is called.
     /// </summary>
     public void EsLoad() //Metodo que carrega os prefs se for fase Skill - Esses sao os que o jogador nao consegue reiniciar seja clicando no Iniciar Historia da Home ou fechando o app e reabrindo, somente na fase que return mainSkillPhase()(ultima fase do Skill) as variaveis sao restauradas - parte que impede o jogador de apertar tecla F5 e reiniciar as habilidade desbloqueadas, que deveriam ser acumuladas o jogo todo até o final.
     {

@@ -65,8 +65,7 @@ public class TrabalhoConfigs : MonoBehaviour
     void Start()
     {
         // Keys are "esprom1", "esprom2" and "esprom3" followed by keyfirstApply, matching what
-        // SetPlayerPrefs writes. If keyfirstApply is renamed, previously saved ranks no longer
-        // load.
+        // EsSave writes. If keyfirstApply is renamed, previously saved ranks no longer load.
         prom1 = ES2.Load<bool>("esprom1"+keyfirstApply);
         prom2 = ES2.Load<bool>("esprom2" + keyfirstApply);
         prom3 = ES2.Load<bool>("esprom3" + keyfirstApply);
@@ -251,7 +250,7 @@ public class TrabalhoConfigs : MonoBehaviour
             StartCoroutine(desativarAnimacao());
             // Saves right after money and energy change, so a shift is kept even if the game
             // closes during the animation.
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (prom2 && Master.energia >= 10)
         {
@@ -275,7 +274,7 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (Master.energia >= 10 && Master.inteligencia >= minInt1)
         {
@@ -306,7 +305,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 // 1 is never read. The key is set before the ES2 save, so both stores record the
                 // hire on this click.
                 PlayerPrefs.SetInt(keyfirstApply, 1);
-                SetPlayerPrefs();
+                EsSave();
             }
             else
             {
@@ -329,7 +328,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 StartCoroutine(desativarAnimacao());
                 Master.dinheiro = Master.dinheiro + rem1;
                 Master.energia = Master.energia - 10;
-                SetPlayerPrefs();
+                EsSave();
             }
         }
         else if (Master.inteligencia < minInt1)
@@ -366,7 +365,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 Master.textoAviso.text = "You have to sleep";
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
@@ -439,7 +438,7 @@ public class TrabalhoConfigs : MonoBehaviour
                     // as the promotion.
                     ButtonPromocao.SetActive(false);
             }
-            SetPlayerPrefs();
+            EsSave();
         }
         else if(!prom2 && prom1)
         {
@@ -482,7 +481,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 }
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
@@ -531,7 +530,7 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (prom2 && Master.energia >= 10)
         {
@@ -555,7 +554,7 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (Master.energia >= 10 && Master.inteligencia >= minInt1)
         {
@@ -579,7 +578,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 Master.cargo = cargo1;
 
                 PlayerPrefs.SetInt(keyfirstApply, 1);
-                SetPlayerPrefs();
+                EsSave();
             }
             else
             {
@@ -602,7 +601,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 StartCoroutine(desativarAnimacao());
                 Master.dinheiro = Master.dinheiro + rem1;
                 Master.energia = Master.energia - 10;
-                SetPlayerPrefs();
+                EsSave();
             }
         }
         else if (Master.inteligencia < minInt1)
@@ -639,7 +638,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 Master.textoAviso.text = "You have to sleep";
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
@@ -706,7 +705,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 }
                 ButtonPromocao.SetActive(false);
             }
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (!prom2 && prom1)
         {
@@ -746,7 +745,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 }
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
@@ -777,7 +776,7 @@ public class TrabalhoConfigs : MonoBehaviour
             StartCoroutine(desativarAnimacao());
             Master.dinheiro = Master.dinheiro + rem3;
             Master.energia = Master.energia - 10;
-            SetPlayerPrefs();
+            EsSave();
             txtProcess.text = "Working...";
         }
         else if (prom2 && Master.energia >= 10)
@@ -790,7 +789,7 @@ public class TrabalhoConfigs : MonoBehaviour
             img.color = new Color32(255, 97, 79, 100);
             txtProcess.text = "Working...";
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (prom1 && Master.energia >= 10)
         {
@@ -815,7 +814,7 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
+            EsSave();
         }
         else
         {
@@ -834,11 +833,11 @@ public class TrabalhoConfigs : MonoBehaviour
                 Master.textoAviso.text = "You need to sleep";
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
 
         // Runs after every branch, so this handler saves at least once even when nothing changed.
-        SetPlayerPrefs();
+        EsSave();
     }
 
     /// <summary>
@@ -886,7 +885,7 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (prom2 && Master.energia >= 10)
         {
@@ -910,8 +909,8 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
-            SetPlayerPrefs();
+            EsSave();
+            EsSave();
         }
         else if (Master.energia >= 10 && Master.inteligencia >= minInt1 && Master.carisma >= minCha1)
         {
@@ -936,7 +935,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 Master.cargo = cargo1;
 
                 PlayerPrefs.SetInt(keyfirstApply, 1);
-                SetPlayerPrefs();
+                EsSave();
             }
             else
             {
@@ -957,10 +956,10 @@ public class TrabalhoConfigs : MonoBehaviour
                 }
 
                 StartCoroutine(desativarAnimacao());
-                SetPlayerPrefs();
+                EsSave();
                 Master.dinheiro = Master.dinheiro + rem1;
                 Master.energia = Master.energia - 10;
-                SetPlayerPrefs();
+                EsSave();
             }
         }
         else if (Master.inteligencia < minInt1)
@@ -1002,7 +1001,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 Master.textoAviso.text = "Voce precisa dormir!";
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
@@ -1059,7 +1058,7 @@ public class TrabalhoConfigs : MonoBehaviour
 
             // Saves whether the promotion succeeded or not, so the stored flags always match the
             // ones in memory after a click.
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (!prom2 && prom1)
         {
@@ -1106,7 +1105,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 }
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
@@ -1137,7 +1136,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 txtProcess.text = "Trabalhando...";
             }
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (prom2 && Master.energia >= 10)
         {
@@ -1157,7 +1156,7 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (Master.energia >= 10 && Master.forca >= minStr1)
         {
@@ -1177,7 +1176,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 Master.cargo = cargo1;
 
                 PlayerPrefs.SetInt(keyfirstApply, 1);
-                SetPlayerPrefs();
+                EsSave();
             }
             else
             {
@@ -1196,7 +1195,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 }
                 
                 StartCoroutine(desativarAnimacao());
-                SetPlayerPrefs();
+                EsSave();
             }
         }
         else if (Master.forca < minStr1)
@@ -1224,7 +1223,7 @@ public class TrabalhoConfigs : MonoBehaviour
             {
                 Master.textoAviso.text = "Voce precisa dormir";
             }
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
@@ -1280,7 +1279,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 ButtonPromocao.SetActive(false);
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (!prom2 && prom1)
         {
@@ -1326,7 +1325,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 }
             }
 
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
@@ -1383,7 +1382,7 @@ public class TrabalhoConfigs : MonoBehaviour
             
 
         // Saves after every purchase attempt, including a refused one.
-        SetPlayerPrefs();
+        EsSave();
     }
 
     /// <summary>
@@ -1423,7 +1422,7 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
+            EsSave();
         }
         else if (prom2 && Master.energia >= 10)
         {
@@ -1443,8 +1442,8 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            SetPlayerPrefs();
-            SetPlayerPrefs();
+            EsSave();
+            EsSave();
         }
         else if (Master.energia >= 10 && Master.inteligencia >= minInt1 && Master.carisma >= minCha1)
         {
@@ -1458,7 +1457,7 @@ public class TrabalhoConfigs : MonoBehaviour
                 Master.cargo = cargo1;
 
                 PlayerPrefs.SetInt(keyfirstApply, 1);
-                SetPlayerPrefs();
+                EsSave();
             }
             else
             {
@@ -1467,10 +1466,10 @@ public class TrabalhoConfigs : MonoBehaviour
                 txtProcess.text = "Working...";
 
                 StartCoroutine(desativarAnimacao());
-                SetPlayerPrefs();
+                EsSave();
                 Master.dinheiro = Master.dinheiro + rem1;
                 Master.energia = Master.energia - 10;
-                SetPlayerPrefs();
+                EsSave();
             }
         }
         else if (Master.inteligencia < minInt1)
@@ -1510,17 +1509,17 @@ public class TrabalhoConfigs : MonoBehaviour
             {
                 Master.textoAviso.text = "Voce precisa dormir!";
             }
-            SetPlayerPrefs();
+            EsSave();
         }
     }
 
     /// <summary>
-    /// Despite its name, this saves through Easy Save, not PlayerPrefs. The stats on Master are
-    /// stored under fixed keys, so every job object overwrites the same shared values. Only the
-    /// three rank flags carry the keyfirstApply suffix, which keeps each job's progress apart. The
-    /// flag key names must match the loads in Start exactly, or a job reloads without its ranks.
+    /// Saves through Easy Save. The stats on Master are stored under fixed keys, so every job
+    /// object overwrites the same shared values. Only the three rank flags carry the keyfirstApply
+    /// suffix, which keeps each job's progress apart. The flag key names must match the loads in
+    /// Start exactly, or a job reloads without its ranks.
     /// </summary>
-    void SetPlayerPrefs()
+    void EsSave()
     {
         ES2.Save(Master.energia, "esenergia");
         ES2.Save(Master.dinheiro, "esdinheiro");
