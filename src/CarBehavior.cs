@@ -20,14 +20,12 @@ public class CarBehavior : MonoBehaviour
     {
 
         var fwd = transform.TransformDirection(Vector3.forward);
-        float distance;
         Debug.DrawRay(transform.position, fwd * 7, Color.green);
         RaycastHit hit;
         // Sweeps a radius-1 sphere only 1 unit ahead; the 7-unit debug ray is longer than the real
         // check.
         if (Physics.SphereCast(transform.position, 1, fwd, out hit, 1))
         {
-            distance = hit.distance;
             if (hit.transform.gameObject.tag == "Player")
             {
                 // Only a Player-tagged hit stops the car; other hits keep its current speed.

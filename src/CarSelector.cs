@@ -172,8 +172,7 @@ public class CarSelector : MonoBehaviour
             btnComprar.interactable = false;
         }
 
-        // Both reads use the same key, so the inner value only matters when the key is missing.
-        if (comprouA[PlayerPrefs.GetInt("abracadabraCar", PlayerPrefs.GetInt("abracadabraCar", a))] == true)
+        if (comprouA[PlayerPrefs.GetInt("abracadabraCar", a)] == true)
         {
             btnEquip.interactable = true;
             btnComprar.interactable = false;

@@ -193,7 +193,7 @@ public class CharacterSelector : MonoBehaviour
         }
 
         // Owning the skin enables Equip and turns Buy off, overriding the money check above.
-        if (comprouA[PlayerPrefs.GetInt("abracadabra", PlayerPrefs.GetInt("abracadabra", a))] == true)
+        if (comprouA[PlayerPrefs.GetInt("abracadabra", a)] == true)
         {
             btnEquip.interactable = true;
             btnComprar.interactable = false;

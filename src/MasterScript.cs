@@ -240,11 +240,9 @@ public class MasterScript : MonoBehaviour
         txt_dinheiro.text = dinheiro.ToString();
         txt_energia.text = energia.ToString();
 
-        float i = energia;
-
-        // Converted to float first so the division is not integer division; 100 energy fills the
-        // bar, e.g. 45 gives 0.45, and values above 100 are clamped by Image.fillAmount.
-        barEnergia.fillAmount = (i / 100);
+        // Divided as a float so the division is not integer division; 100 energy fills the bar,
+        // e.g. 45 gives 0.45, and values above 100 are clamped by Image.fillAmount.
+        barEnergia.fillAmount = energia / 100f;
         stats_carisma.text = "CHA: " + carisma.ToString();
         stats_forca.text = "STR: " + forca.ToString();
         stats_int.text = "INT: " + inteligencia.ToString();
@@ -261,8 +259,7 @@ public class MasterScript : MonoBehaviour
        // advances the day nor saves.
        if(energia <= 99)
        {
-        // Sets energy to exactly 100 whatever it was, e.g. 37 + (100 - 37) = 100.
-        energia += 100 - energia;
+        energia = 100;
         // Update overwrites this text with the bare number on the next frame, so the "Energia:"
         // prefix is only visible for one frame.
         txt_energia.text = "Energia: " + energia.ToString();
@@ -549,11 +546,7 @@ public class MasterScript : MonoBehaviour
 
       private void RequestInterstitialAds()
     {
-            string adUnitId;
-   
-            adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
-        
-            string _adUnitId = adUnitId;
+            string adUnitId = "YOUR_INTERSTITIAL_AD_UNIT_ID";
             Debug.Log("AD LOADED XXX");
 
     }
@@ -583,9 +576,7 @@ public class MasterScript : MonoBehaviour
 
     private void showBannerAd()
     {
-        string adUnitId;
-
-            adUnitId = "YOUR_BANNER_AD_UNIT_ID";
+        string adUnitId = "YOUR_BANNER_AD_UNIT_ID";
         
 
 

@@ -35,7 +35,7 @@ public class PlayerControllerA : MonoBehaviour
         Vector3 movementVector = new Vector3(Input.GetAxis("Horizontal"), 0f, Input.GetAxis("Vertical"));
         // SimpleMove applies gravity itself and takes a speed in units per second, so no deltaTime
         // factor is applied here.
-        characterController.SimpleMove(movementVector * moveSpeed * 1f);
+        characterController.SimpleMove(movementVector * moveSpeed);
 
         // ativa animaçoes de andar apenas quando o player esta andanso
         if (movementVector == Vector3.zero)
