@@ -777,7 +777,6 @@ public class TrabalhoConfigs : MonoBehaviour
             Master.dinheiro = Master.dinheiro + rem3;
             Master.energia = Master.energia - 10;
             EsSave();
-            txtProcess.text = "Working...";
         }
         else if (prom2 && Master.energia >= 10)
         {
@@ -909,7 +908,6 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            EsSave();
             EsSave();
         }
         else if (Master.energia >= 10 && Master.inteligencia >= minInt1 && Master.carisma >= minCha1)
@@ -1442,7 +1440,6 @@ public class TrabalhoConfigs : MonoBehaviour
             }
 
             StartCoroutine(desativarAnimacao());
-            EsSave();
             EsSave();
         }
         else if (Master.energia >= 10 && Master.inteligencia >= minInt1 && Master.carisma >= minCha1)
