@@ -1,6 +1,6 @@
 using UnityEngine;
 
-namespace Belranix.SceneLoader
+namespace Lovatto.SceneLoader
 {
     /// <summary>
     /// Serializable so Unity can save and edit it inside a component's inspector.
