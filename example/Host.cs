@@ -287,23 +287,6 @@ public static class Host
         master.hiTxt.text = "Hello!";
         master.mainText.text = "To start making money you can work at the Burger Shop! \n\n To get promotions you can improve your character at the college, music school or gym.\n\n And to sleep, go to your house!";
         master.endText.text = "OK";
-        FirstLook(skins, master.dinheiro);
-        FirstLook(cars, master.dinheiro);
-    }
-
-    /// <summary>A shop's own labels and buttons for its first item, which stand until its Start
-    /// gets past a save that holds no purchase.</summary>
-    static void FirstLook(MonoBehaviour shop, int money)
-    {
-        T Part<T>(string field) => (T)shop.GetType().GetField(field).GetValue(shop);
-        bool owned = Part<bool[]>("comprouA")[0];
-        int price = Part<int[]>("precos")[0];
-        Part<Text>("precosUI").text = "$" + price;
-        Part<Text>("buyText").text = "Buy";
-        Part<Text>("equipText").text = "Equip";
-        Part<Button>("btnLeft").interactable = false;
-        Part<Button>("btnComprar").interactable = !owned && money >= price;
-        Part<Button>("btnEquip").interactable = owned;
     }
 
     static TrabalhoConfigs Job(MasterScript master, string name, string[] cargo, int[] rem, int[] minInt, int[] minStr, int[] minCha)

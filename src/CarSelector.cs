@@ -34,9 +34,10 @@ public class CarSelector : MonoBehaviour
         MostraModeloMesh(bStart);
         a = PlayerPrefs.GetInt("abracadabraCar", a);
         namesUI.text = names[PlayerPrefs.GetInt("abracadabraCar", a)];
-        // Replaces the inspector array with saved ownership; it needs one entry per mesh and
-        // price.
-        comprouA = ES2.LoadArray<bool>("esComprouACar");
+        // Replaces the inspector array with saved ownership, once a purchase has saved it; it
+        // needs one entry per mesh and price.
+        if (ES2.Exists("esComprouACar"))
+            comprouA = ES2.LoadArray<bool>("esComprouACar");
         precosUI.text = "$" + precos[PlayerPrefs.GetInt("abracadabraCar", a)].ToString();
         regulaBtn();
 

@@ -56,8 +56,10 @@ public class CharacterSelector : MonoBehaviour
         gambs.SetActive(true);
         a = PlayerPrefs.GetInt("abracadabra", a);
         namesUI.text = names[PlayerPrefs.GetInt("abracadabra", a)];
-        // Loaded ownership replaces the inspector array; it must cover every skin index.
-        comprouA = ES2.LoadArray<bool>("esComprouA");
+        // Loaded ownership replaces the inspector array once a purchase has saved it; it must
+        // cover every skin index.
+        if (ES2.Exists("esComprouA"))
+            comprouA = ES2.LoadArray<bool>("esComprouA");
         precosUI.text = "$" + precos[PlayerPrefs.GetInt("abracadabra", a)].ToString();
         regulaBtn();
     }

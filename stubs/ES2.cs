@@ -12,6 +12,8 @@ public static class ES2
 
     public static void Save<T>(T[] data, string key) => SaveFile.Write(File, key, data);
 
+    public static bool Exists(string key) => SaveFile.Read(File).ContainsKey(key);
+
     public static T Load<T>(string key)
     {
         if (!SaveFile.Read(File).TryGetValue(key, out var value)) throw new KeyNotFoundException("ES2: no data saved under the key '" + key + "'");

@@ -193,6 +193,8 @@ public class RuleTests : GameTest
         Assert.Equal("Fazer entrevista", Text("Office.applyForJob"));
         Assert.Equal("Comprar", Text("SkinShop.buyText"));
         Assert.Equal("Equipar", Text("SkinShop.equipText"));
+        Assert.Equal("Comprar", Text("CarShop.buyText"));
+        Assert.Equal("Equipar", Text("CarShop.equipText"));
         Run("click Master dormir");
         Assert.Equal("Sua energia esta cheia!", Warning);
         Run("click Office clickTrabalharEscritorio", "click Office clickTrabalharEscritorio");
@@ -244,6 +246,22 @@ public class RuleTests : GameTest
         Run("click CarShop buySkin");
         Assert.False(Interactable("CarShop.btnComprar"));
         Assert.Equal(500, Master.dinheiro);
+    }
+
+    [Fact]
+    public void Shops_WithNothingBoughtStopAtTheLastItemLeftShownAfterARestart()
+    {
+        City();
+        Run("click SkinShop onClickMais", "click SkinShop onClickMais", "click CarShop onClickMais", "click CarShop onClickMais");
+        Restart();
+        Run("click SkinShop onClickMais", "click CarShop onClickMais");
+        Assert.Contains("SkinShop.btnRight is not interactable", output.ToString());
+        Assert.Contains("CarShop.btnRight is not interactable", output.ToString());
+        Assert.DoesNotContain("IndexOutOfRangeException", output.ToString());
+        Master.dinheiro = 1200;
+        Run("click CarShop onClickMenos", "click CarShop buySkin");
+        Assert.Equal(0, Master.dinheiro);
+        Assert.True(Of<CarSelector>("CarShop").comprouA[1]);
     }
 
     [Fact]
